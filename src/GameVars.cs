@@ -359,8 +359,8 @@ public class GameVars : MonoBehaviour
         sideBlackUp.CrossFadeAlpha(1, 1f, false);
         sideBlackDown.CrossFadeAlpha(1, 1f, false);
         Manager.instance.bigBossSettings.healthBarFill.fillAmount = 1;
-        // The Color components are given as 0-255 values, while Unity's Color expects 0-1.
-        lorravelTools.changeColorImage(new Color(118, 113, 141, 255), Manager.instance.bigBossSettings.healthBarFill);
+        // The bar's colour is (118, 113, 141) in 0-255 terms, scaled to the 0-1 range that Color takes.
+        lorravelTools.changeColorImage(new Color(118 / 255f, 113 / 255f, 141 / 255f, 1f), Manager.instance.bigBossSettings.healthBarFill);
 
         lorravelTools.setScaleY(Manager.instance.bigBossSettings.bigbossUILine, 0);
         lorravelTools.setScaleY(Manager.instance.bigBossSettings.bigBossNameTxt.gameObject, 0);

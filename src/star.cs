@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>A star pickup ("star", "bossStar").</summary>
+public class star : MonoBehaviour
+{
+	public void poolIt()
+	{
+	}
+}

@@ -1,0 +1,28 @@
+// Stand-in for the Unity engine's UI (UnityEngine.UI): Text and Image keep what they are given;
+// nothing is drawn.
+using UnityEngine;
+
+namespace UnityEngine.UI
+{
+    public class Graphic : Behaviour
+    {
+        public Color color = Color.white;
+        /// <summary>The alpha that the last CrossFadeAlpha asked for.</summary>
+        public float crossFadeAlpha = 1f;
+
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+        {
+            crossFadeAlpha = alpha;
+        }
+    }
+
+    public class Text : Graphic
+    {
+        public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public float fillAmount = 1f;
+    }
+}
