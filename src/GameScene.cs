@@ -53,12 +53,12 @@ public class GameScene
 		buildWorld();
 		buildMenu();
 		shop = Add<ShopManager>(new GameObject("ShopManager"));
-		shop.guns = Guns(this);
 		sound = Add<SoundSystem>(new GameObject("SoundSystem"));
 		buildHelpers();
 		buildPickups();
 		buildServices();
 		buildPool();
+		shop.guns = Guns(this);
 
 		foreach (Component c in toFill)
 			fillBlanks(c, c, c.gameObject);
