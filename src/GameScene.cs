@@ -232,7 +232,12 @@ public class GameScene
 		bato.bodySprite.gameObject.SetActive(false);
 		bato.grenadePnt = child(bato.gameObject, "grenadePnt", 0.5f, 0);
 
-		Add<CayatanoLaser>(new GameObject("CayatanoLaser"));
+		CayatanoLaser cayatano = Add<CayatanoLaser>(new GameObject("CayatanoLaser"));
+		cayatano.transform.position = new Vector3(HERO_X, GROUND_Y, 0);
+		GameObject laser = child(cayatano.gameObject, "laser", 8f, 0.4f, false);
+		laser.tag = "laser";
+		box(laser, 14f, 1.5f, true);
+		cayatano.laser = laser;
 		Add<tutorial1st>(new GameObject("tutorial1st"));
 		Add<flagBestScore>(new GameObject("flagBestScore"));
 	}

@@ -394,7 +394,7 @@ namespace UnityEngine
                 return result;
             }
             string space = type.Namespace ?? "";
-            if (type.IsClass && type.IsSerializable && !(value is Delegate) && space != "System" && !space.StartsWith("System."))
+            if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !(value is Delegate) && space != "System" && !space.StartsWith("System."))
             {
                 object result = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(value, null);
                 map[value] = result;
