@@ -1,31 +1,18 @@
 using UnityEngine;
 
 /// <summary>
-/// A helper pickup (bonusMiriam, bonusBato, bonusCayatano): it comes in from the right and, when
-/// it reaches the hero, turns on that helper's button.
+/// A helper pickup (bonusMiriam, bonusBato, bonusCayatano): it comes in like the bonus weapon
+/// and, when it reaches the hero, turns on that helper's button.
 /// </summary>
-public class BonusHelpcall : MonoBehaviour
+public class BonusHelpcall : BonusItem
 {
-	public float speed = -0.05f;
-
-	void OnEnable()
+	void Awake()
 	{
-		lorravelTools.setGameObjectXY(gameObject, 7f, 0.5f, false);
+		startY = 0.5f;
 	}
 
-	void FixedUpdate()
+	protected override void take()
 	{
-		if(Manager.instance.gameIsPaused)
-			return;
-		lorravelTools.moveGameObjectX(gameObject, speed);
-		if(transform.position.x <= -10f)
-			balikSaPool();
-	}
-
-	void OnTriggerEnter2D(Collider2D other)
-	{
-		if(other.gameObject != GameVars.instance.duterte.gameObject)
-			return;
 		switch(gameObject.tag)
 		{
 		case "bonusMiriam":
@@ -38,12 +25,5 @@ public class BonusHelpcall : MonoBehaviour
 			Manager.instance.buttonCayatano.SetActive(true);
 			break;
 		}
-		SoundSystem.instance.playAudioClip(SoundSystem.instance.sound_buyShop);
-		balikSaPool();
-	}
-
-	public void balikSaPool()
-	{
-		ObjectPool.instance.PoolObject(gameObject);
 	}
 }

@@ -7,10 +7,11 @@ using UnityEngine;
 public class BonusItem : MonoBehaviour
 {
 	public float speed = -0.05f;
+	public float startY = -0.5f;
 
 	void OnEnable()
 	{
-		lorravelTools.setGameObjectXY(gameObject, 7f, -0.5f, false);
+		lorravelTools.setGameObjectXY(gameObject, 7f, startY, false);
 	}
 
 	void FixedUpdate()
@@ -26,6 +27,14 @@ public class BonusItem : MonoBehaviour
 	{
 		if(other.gameObject != GameVars.instance.duterte.gameObject)
 			return;
+		take();
+		SoundSystem.instance.playAudioClip(SoundSystem.instance.sound_buyShop);
+		balikSaPool();
+	}
+
+	/// <summary>Equips a random unlocked weapon other than the main handgun.</summary>
+	protected virtual void take()
+	{
 		ShopManager.GunItem[] guns = ShopManager.instance.guns;
 		System.Collections.Generic.List<int> owned = new System.Collections.Generic.List<int>();
 		for(int i = 1; i < guns.Length; i++)
@@ -35,8 +44,6 @@ public class BonusItem : MonoBehaviour
 		}
 		if(owned.Count > 0)
 			GameVars.instance.duterte.equipWeapon(owned[lorravelTools.randomInt(0, owned.Count - 1)]);
-		SoundSystem.instance.playAudioClip(SoundSystem.instance.sound_buyShop);
-		balikSaPool();
 	}
 
 	public void balikSaPool()
