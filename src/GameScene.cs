@@ -58,7 +58,7 @@ public class GameScene
 		buildPickups();
 		buildServices();
 		buildPool();
-		shop.guns = Guns(this);
+		shop.guns = Guns();
 
 		foreach (Component c in toFill)
 			fillBlanks(c, c, c.gameObject);
@@ -409,7 +409,7 @@ public class GameScene
 	/// The shop's items. 0 is the main handgun, 2 the bomb whose damage explosions use, 27 the
 	/// dragon balls and 28 the third super form; the first few are owned on a new save.
 	/// </summary>
-	static ShopManager.GunItem[] Guns(GameScene scene)
+	ShopManager.GunItem[] Guns()
 	{
 		List<ShopManager.GunItem> guns = new List<ShopManager.GunItem>();
 		void gun(string name, int price, bool owned, int magazine, float damage, string state, string kind = "")
@@ -441,7 +441,7 @@ public class GameScene
 		}
 		gun("dragonBalls", 500, false, 0, 0, null);
 		gun("superSayan3", 1500, false, 0, 0, null);
-		guns[2].bombPrefab = scene.prefabs.Find(p => p.name == "grenade");
+		guns[2].bombPrefab = prefabs.Find(p => p.name == "grenade");
 		return guns.ToArray();
 	}
 
