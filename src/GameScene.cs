@@ -303,6 +303,15 @@ public class GameScene
 		return obj;
 	}
 
+	/// <summary>A bomb that is thrown: it falls and lands on the ground or an enemy.</summary>
+	GameObject thrown(string name)
+	{
+		GameObject obj = prefab(name, 3);
+		body(obj, 2f);
+		box(obj, 0.4f, 0.4f, false);
+		return obj;
+	}
+
 	Enemy enemy(string name, int amount, float life, float speed)
 	{
 		GameObject obj = prefab(name, amount, "enemy");
@@ -357,18 +366,9 @@ public class GameScene
 		}
 		body(prefab("bulletCapMenu", 15, "menuBullet"), 1f).gameObject.AddComponent<bulletCap>();
 
-		GameObject grenade = prefab("grenade", 3);
-		body(grenade, 2f);
-		box(grenade, 0.4f, 0.4f, false);
-		Add<Grenade>(grenade);
-		GameObject grenade2 = prefab("grenade2", 3);
-		body(grenade2, 2f);
-		box(grenade2, 0.4f, 0.4f, false);
-		Add<Grenade>(grenade2).fromBato = true;
-		GameObject iceBullet = prefab("iceBullet", 3);
-		body(iceBullet, 2f);
-		box(iceBullet, 0.4f, 0.4f, false);
-		Add<iceBomb>(iceBullet);
+		Add<Grenade>(thrown("grenade"));
+		Add<Grenade>(thrown("grenade2")).fromBato = true;
+		Add<iceBomb>(thrown("iceBullet"));
 		GameObject iceWaveObj = prefab("iceWave", 2);
 		box(iceWaveObj, 6f, 3f, true);
 		Add<iceWave>(iceWaveObj);
