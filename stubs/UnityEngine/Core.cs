@@ -31,23 +31,9 @@ namespace UnityEngine
             return null;
         }
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return FindObjectOfType(typeof(T)) as T;
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
             return (T)EngineHost.Clone(original);
-        }
-
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-        {
-            T copy = Instantiate(original);
-            GameObject go = copy as GameObject ?? (copy as Component).gameObject;
-            go.transform.position = position;
-            go.transform.rotation = rotation;
-            return copy;
         }
 
         public static void Destroy(Object obj)
@@ -271,11 +257,6 @@ namespace UnityEngine
         {
             EngineHost.Cancel(this, null);
         }
-
-        public bool IsInvoking(string methodName)
-        {
-            return EngineHost.IsScheduled(this, methodName);
-        }
     }
 
     /// <summary>
@@ -302,22 +283,10 @@ namespace UnityEngine
             set { eulerAngles = value.eulerAngles; }
         }
 
-        public Quaternion localRotation
-        {
-            get { return Quaternion.Euler(0, 0, localAngle); }
-            set { localAngle = value.eulerAngles.z; }
-        }
-
         public Vector3 eulerAngles
         {
             get { return new Vector3(0, 0, parentTransform == null ? localAngle : parentTransform.eulerAngles.z + localAngle); }
             set { localAngle = parentTransform == null ? value.z : value.z - parentTransform.eulerAngles.z; }
-        }
-
-        public Vector3 localEulerAngles
-        {
-            get { return new Vector3(0, 0, localAngle); }
-            set { localAngle = value.z; }
         }
 
         public Transform parent
@@ -325,9 +294,6 @@ namespace UnityEngine
             get { return parentTransform; }
             set { SetParent(value); }
         }
-
-        public int childCount { get { return children.Count; } }
-        public Transform GetChild(int index) { return children[index]; }
 
         /// <summary>Keeps the world position unless worldPositionStays is false.</summary>
         public void SetParent(Transform newParent, bool worldPositionStays = true)

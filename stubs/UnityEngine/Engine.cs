@@ -259,11 +259,6 @@ namespace UnityEngine
             timers.RemoveAll(t => t.owner == owner && (name == null ? t.action == null : t.name == name));
         }
 
-        internal static bool IsScheduled(Component owner, string name)
-        {
-            return timers.Exists(t => t.owner == owner && t.name == name);
-        }
-
         static void RunTimers()
         {
             while (true)

@@ -88,7 +88,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { values[key] = value; }
         public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
 
         public static void Save()
         {
@@ -135,7 +134,6 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float orthographicSize = 5f;
-        public bool orthographic = true;
 
         /// <summary>The first enabled camera tagged "MainCamera" on an active object.</summary>
         public static Camera main
@@ -147,7 +145,5 @@ namespace UnityEngine
                 return null;
             }
         }
-
-        public float aspect { get { return (float)Screen.width / Screen.height; } }
     }
 }
