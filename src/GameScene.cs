@@ -431,7 +431,7 @@ public class GameScene
 		gun("revolver", 0, true, 12, 2, "revolver");
 		gun("sniper", 80, false, 6, 8, "sniper", "sniper one");
 		gun("bazooka", 150, false, 4, 0, "bazooka", "bazooka");
-		gun("iceGun", 200, false, 6, 0, "iceGun", "ice");
+		gun("iceGun", 200, false, 6, 3, "iceGun", "ice");
 		gun("deagle", 60, false, 14, 3, "handgun2", "handgun");
 		gun("autoShotgun", 300, false, 10, 2, "autoShotgun", "shell one auto");
 		string[] more = { "m16", "ak47", "famas", "scar", "galil", "aug", "mp5", "p90", "thompson", "m60", "minigun", "g36", "tavor", "kriss", "vector", "m4", "m249" };

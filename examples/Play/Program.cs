@@ -97,9 +97,9 @@ static class Program
 		Manager manager = Manager.instance;
 		string screen = vars.isGameOver ? "game over" : vars.notOnMainMenu ? "run" : "main menu";
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-			"  [{0:0.0}s {1}] ammo {2} | kills {3} | stars {4} | {5} | badges {6} | magazine {7} ({8}) | enemies {9} | boss level {10}{11} | score {12} | best {13}",
+			"  [{0:0.0}s {1}] ammo {2} | kills {3} | stars {4} | {5} | badges {6} | magazine {7} ({8}) | enemies {9} | boss level {10}{11} | score {12} | best {13}{14}",
 			EngineHost.GameTime, screen, manager.ammoCountTxt.text, manager.killsCountTxt.text, manager.starText.text,
 			manager.meterTxt.text, manager.TATAY_BADGE, vars.magazine, vars.weaponAnimatorName, vars.enemyCount,
-			vars.BIG_BOSS_LEVEL, vars.BIG_BOSS_IS_ON ? " (boss on)" : "", vars.score, vars.bestText.text));
+			vars.BIG_BOSS_LEVEL, vars.BIG_BOSS_IS_ON ? " (boss on, life " + Manager.instance.bigBoss.GetComponent<Enemy>().life + ")" : "", vars.score, vars.bestText.text, flagBestScore.instance.flag.activeSelf ? " | best-score flag" : ""));
 	}
 }

@@ -79,7 +79,7 @@ namespace UnityEngine
             get
             {
                 if (!isActive || destroyed) return false;
-                Transform parent = transformComponent.parent;
+                Transform parent = transformComponent == null ? null : transformComponent.parent;
                 return parent == null || parent.gameObject.activeInHierarchy;
             }
         }

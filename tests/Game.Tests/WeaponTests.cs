@@ -4,28 +4,12 @@ using Xunit;
 /// <summary>J6 shooting, J7 weapon supply.</summary>
 public class WeaponTests : SceneTest
 {
-	static GameScene StartRun()
-	{
-		GameScene scene = Launch();
-		RunUntil(3.5);
-		scene.gameVars.startNow();
-		RunFor(0.1);
-		return scene;
-	}
-
-	static void Tap()
-	{
-		EngineHost.Tap();
-		RunFor(0.2);
-	}
-
 	[Fact]
 	public void AGunShotSpendsARoundAndItsBulletsKillTheEnemyTheyReach()
 	{
 		GameScene scene = StartRun();
 		scene.duterte.equipWeapon(4);
-		Enemy thief = scene.pool.GetObjectForType("enemyThief", true, Vector2.zero, 1, true).GetComponent<Enemy>();
-		lorravelTools.setGameObjectX(thief.gameObject, -1f);
+		Enemy thief = Spawn("enemyThief", -1f);
 		float life = thief.life;
 
 		Tap();
