@@ -6,11 +6,6 @@ using UnityEngine;
 /// </summary>
 public class BonusHelpcall : BonusItem
 {
-	void Awake()
-	{
-		startY = 0.5f;
-	}
-
 	protected override void take()
 	{
 		switch(gameObject.tag)

@@ -7,11 +7,10 @@ using UnityEngine;
 public class BonusItem : MonoBehaviour
 {
 	public float speed = -0.05f;
-	public float startY = -0.5f;
 
 	void OnEnable()
 	{
-		lorravelTools.setGameObjectXY(gameObject, 7f, startY, false);
+		lorravelTools.setGameObjectXY(gameObject, 7f, -0.5f, false);
 	}
 
 	void FixedUpdate()

@@ -170,7 +170,9 @@ public class Duterte : MonoBehaviour
 	public void chargeSuperSayan()
 	{
 		is_charging_superSayan = true;
+		// The shot's clip is cut off here, before it lets the handgun shoot again.
 		GameVars.instance.weaponAnimator.gameObject.SetActive(false);
+		canShootHandgun = true;
 		playStandingIdleAnim();
 		Invoke("STOP_CHARGE_SUPER_SAYAN", 3f);
 	}

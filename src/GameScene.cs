@@ -214,6 +214,8 @@ public class GameScene
 
 	void buildHelpers()
 	{
+		manager.wholeButtonCayatano = child(manager.gameObject, "wholeButtonCayatano", 0, 0, false);
+		manager.wholeButtonCayatano.AddComponent<RectTransform>();
 		GameObject screen = new GameObject("helpCallScreen");
 		Add<helpCallScreen>(screen);
 		manager.helpCallScreenGmObj = screen;
@@ -224,9 +226,12 @@ public class GameScene
 		miriam.miriam = spriteAnimator(child(miriam.gameObject, "miriamBody", 0, 0, false), "miriam");
 
 		ronaldBato bato = Add<ronaldBato>(new GameObject("ronaldBato"));
-		bato.transform.position = new Vector3(HERO_X + 2f, 0, 0);
+		bato.transform.position = new Vector3(HERO_X + 2f, GROUND_Y, 0);
 		bato.miriamFireBall = miriam;
 		bato.armSprite = spriteAnimator(bato.gameObject, "batoArm", "batoFire");
+		bato.armSprite.transform.localPosition = new Vector3(0.5f, 0.4f, 0);
+		bato.armSprite.gameObject.AddComponent<batoArm>();
+		bato.armSprite.AddClipEvent("batoFire", 0.25f, "FIRE_BATO_GUN", true);
 		bato.bodySprite = spriteAnimator(bato.gameObject, "batoBody");
 		bato.armSprite.gameObject.SetActive(false);
 		bato.bodySprite.gameObject.SetActive(false);
@@ -353,12 +358,13 @@ public class GameScene
 			effect(heads[i], 4, 1f);
 		}
 
-		foreach (string name in new[] { "bulletHit", "bulletHit2", "bulletHitShotgun1", "bulletHitShotgun2", "bulletHitShotgun3" })
+		foreach (string name in new[] { "bulletHit", "bulletHit2", "bulletHitShotgun1", "bulletHitShotgun2", "bulletHitShotgun3", "bulletHitBato" })
 		{
 			GameObject obj = prefab(name, 10);
 			box(obj, 0.3f, 0.1f, true);
 			bulletHit shot = Add<bulletHit>(obj);
 			shot.speedY = name == "bulletHitShotgun2" ? 0.03f : name == "bulletHitShotgun3" ? -0.03f : 0f;
+			shot.isBatoBullet = name == "bulletHitBato";
 		}
 		foreach (string name in new[] { "bullet", "shotgunShell" })
 		{
@@ -386,7 +392,9 @@ public class GameScene
 		effect("explotion2", 4, 0.6f);
 		effect("smoke", 30, 0.5f);
 		effect("smokeWhite", 30, 0.5f);
-		box(effect("fireBall", 1, 2.5f, "fireBall"), 2f, 2f, true);
+		GameObject fireBall = effect("fireBall", 1, 2.5f, "fireBall");
+		box(fireBall, 2f, 2f, true);
+		body(fireBall, 0f).velocity = new Vector2(8f, 0);
 
 		foreach (string name in new[] { "star", "bossStar" })
 		{

@@ -95,11 +95,16 @@ static class Program
 	{
 		GameVars vars = GameVars.instance;
 		Manager manager = Manager.instance;
-		string screen = vars.isGameOver ? "game over" : vars.notOnMainMenu ? "run" : "main menu";
+		string screen = vars.notOnMainMenu ? (vars.isGameOver ? "game over" : "run") : manager.helpCallScreenGmObj.activeSelf ? "help call" : "main menu";
+		string helpers = (manager.buttonMiriamJutsu.activeSelf ? " miriam" : "") + (manager.buttonBatoDelarosa.activeSelf ? " bato" : "")
+			+ (manager.buttonCayatano.activeSelf ? " cayatano" : "") + (vars.HELP_CALL_IS_ATTACKING || manager.CAYATANO_IS_ON ? " (attacking)" : "");
 		Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-			"  [{0:0.0}s {1}] ammo {2} | kills {3} | stars {4} | {5} | badges {6} | magazine {7} ({8}) | enemies {9} | boss level {10}{11} | score {12} | best {13}{14}",
+			"  [{0:0.0}s {1}] ammo {2} | kills {3} | stars {4} | {5} | badges {6} | magazine {7} ({8}) | enemies {9} | boss level {10}{11} | score {12} | best {13}{14}{15}{16}",
 			EngineHost.GameTime, screen, manager.ammoCountTxt.text, manager.killsCountTxt.text, manager.starText.text,
 			manager.meterTxt.text, manager.TATAY_BADGE, vars.magazine, vars.weaponAnimatorName, vars.enemyCount,
-			vars.BIG_BOSS_LEVEL, vars.BIG_BOSS_IS_ON ? " (boss on, life " + Manager.instance.bigBoss.GetComponent<Enemy>().life + ")" : "", vars.score, vars.bestText.text, flagBestScore.instance.flag.activeSelf ? " | best-score flag" : ""));
+			vars.BIG_BOSS_LEVEL, vars.BIG_BOSS_IS_ON ? " (boss on, life " + manager.bigBoss.GetComponent<Enemy>().life + ")" : "",
+			vars.score, vars.bestText.text, flagBestScore.instance.flag.activeSelf ? " | best-score flag" : "",
+			helpers.Length > 0 ? " | helpers" + helpers : "",
+			vars.dragonballCount > 0 || vars.IS_SUPER_SAYAN ? " | dragon balls " + vars.dragonballCount + (vars.IS_SUPER_SAYAN ? " (super form)" : "") : ""));
 	}
 }
