@@ -106,5 +106,19 @@ static class Program
 			vars.score, vars.bestText.text, flagBestScore.instance.flag.activeSelf ? " | best-score flag" : "",
 			helpers.Length > 0 ? " | helpers" + helpers : "",
 			vars.dragonballCount > 0 || vars.IS_SUPER_SAYAN ? " | dragon balls " + vars.dragonballCount + (vars.IS_SUPER_SAYAN ? " (super form)" : "") : ""));
+		string screens = "";
+		foreach (string name in shownScreens)
+			if (GameObject.Find(name)) screens += " " + name;
+		if (screens.Length > 0) Console.WriteLine("  screens:" + screens);
+		if (Manager.isMute) Console.WriteLine("  sound: muted");
+		if (vars.statscreen.activeSelf)
+			Console.WriteLine("  stats: " + string.Join(" / ", Array.ConvertAll(vars.txtStats, t => t.text)));
+		if (ShopManager.instance.shopScreen.activeSelf)
+			Console.WriteLine("  shop: badges " + ShopManager.instance.tatayBadgeText.text);
 	}
+
+	/// <summary>The screens, prompts and notices that `show` names when they are up.</summary>
+	static readonly string[] shownScreens = { "helixAdsScreen", "batoAdsScreen", "manananggalAdsScreen", "rateUsScreen",
+		"statscreen", "shopScreen", "newMark", "warningNotify", "plsWaitScreen", "rewardNotifyContainer", "creditsScreen",
+		"pauseScreen", "pauseMenu", "exitGameScreen", "gameOverUIscreen", "newBestText" };
 }
