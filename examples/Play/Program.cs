@@ -120,5 +120,5 @@ static class Program
 	/// <summary>The screens, prompts and notices that `show` names when they are up.</summary>
 	static readonly string[] shownScreens = { "helixAdsScreen", "batoAdsScreen", "manananggalAdsScreen", "rateUsScreen",
 		"statscreen", "shopScreen", "newMark", "warningNotify", "plsWaitScreen", "rewardNotifyContainer", "creditsScreen",
-		"pauseScreen", "pauseMenu", "exitGameScreen", "gameOverUIscreen", "newBestText", "INAPP_SCREEN", "noInternetScreen" };
+		"pauseScreen", "pauseMenu", "exitGameScreen", "gameOverUIscreen", "INAPP_SCREEN", "noInternetScreen" };
 }
