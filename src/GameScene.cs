@@ -422,6 +422,8 @@ public class GameScene
 		List<ShopManager.GunItem> guns = new List<ShopManager.GunItem>();
 		void gun(string name, int price, bool owned, int magazine, float damage, string state, string kind = "")
 		{
+			string counter = kind.Contains("shell") ? "shotgunBullet" : kind.Contains("auto") ? "rifleBullet" : kind.Contains("bazooka") ? "bazookaRocket"
+				: kind.Contains("bomb") ? "grenade" : kind.Contains("ice") ? "iceBomb" : "littleBullet";
 			guns.Add(new ShopManager.GunItem
 			{
 				name = name, price = price, isUnlocked = owned, magazine = magazine, damage = damage, animatorState = state,
@@ -429,7 +431,7 @@ public class GameScene
 				isAutomaticRifle = kind.Contains("auto"), isShotgunShell = kind.Contains("shell"),
 				isOneShoot = kind.Contains("one"), isSniper = kind.Contains("sniper"), isBazooka = kind.Contains("bazooka"),
 				isIceGun = kind.Contains("ice"), isWeaponBomb = kind.Contains("bomb"),
-				weaponSound = new AudioClip(name + "Sound"), uiWeaponCounter = kind.Contains("shell") ? "shotgunBullet" : "littleBullet"
+				weaponSound = new AudioClip(name + "Sound"), uiWeaponCounter = counter
 			});
 		}
 		gun("handgun", 0, true, 0, 1, "handgun", "infinite handgun");

@@ -66,6 +66,11 @@ static class Program
 		return false;
 	}
 
+	/// <summary>The store's and the rewarded video's answers: no button calls them.</summary>
+	static readonly string[] refused = { "IAPReward.Success_buy_badge_750", "IAPReward.Success_buy_badge_3000",
+		"IAPReward.Success_buy_badge_15000", "IAPReward.Success_buy_badge_50000", "IAPReward.setToRemoveAds",
+		"Manager.watchAdsReward", "Manager.addBadge" };
+
 	/// <summary>A UI button: calls the method on a component of the named active object.</summary>
 	static void Click(string objectName, string method, string arg)
 	{
@@ -80,6 +85,11 @@ static class Program
 			if (c.gameObject != obj) continue;
 			MethodInfo m = c.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
 			if (m == null) continue;
+			if (Array.IndexOf(refused, c.GetType().Name + "." + method) >= 0)
+			{
+				Console.WriteLine("refused: " + method + " is the store's or the ad's answer, not a button");
+				return;
+			}
 			ParameterInfo[] ps = m.GetParameters();
 			object[] values = new object[ps.Length];
 			for (int i = 0; i < ps.Length; i++)

@@ -1,7 +1,7 @@
 // Stand-ins for the two ad services, which are not rebuilt. Unity Ads (Advertisement): no ad is
 // ever ready unless a test's own call (SetReadyForTest) says so. The banner and interstitial
-// service (GoogleMobileAdsDemoScript): keeps whether the banner shows and whether an interstitial
-// was requested, shows only a requested one, and prints what it does.
+// service (GoogleMobileAdsDemoScript): prints when the banner shows or hides, keeps whether an
+// interstitial was requested, and shows only a requested one.
 using System;
 using UnityEngine;
 
@@ -27,7 +27,7 @@ namespace UnityEngine.Advertisements
         }
 
         /// <summary>For a test only: whether an ad is ready, and how watching it ends.</summary>
-        public static void SetReadyForTest(bool isReady, ShowResult result = ShowResult.Finished)
+        internal static void SetReadyForTest(bool isReady, ShowResult result = ShowResult.Finished)
         {
             ready = isReady;
             outcome = result;
@@ -47,19 +47,16 @@ namespace UnityEngine.Advertisements
 
 public class GoogleMobileAdsDemoScript : MonoBehaviour
 {
-    public bool bannerShown;
     public bool interstitialRequested;
     public int interstitialsShown;
 
     public void ShowBannerAds()
     {
-        bannerShown = true;
         print("ads: banner shown");
     }
 
     public void HideBannerAds()
     {
-        bannerShown = false;
         print("ads: banner hidden");
     }
 

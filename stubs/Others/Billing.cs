@@ -15,7 +15,7 @@ namespace UnityEngine.Purchasing
         }
 
         /// <summary>For a test only: whether the store answers paid.</summary>
-        public static void SetPaidForTest(bool answersPaid) { paid = answersPaid; }
+        internal static void SetPaidForTest(bool answersPaid) { paid = answersPaid; }
 
         internal static bool Purchase(string productId)
         {

@@ -1,7 +1,7 @@
 // Stand-in for the iTween tweening library: MoveTo, ScaleTo and FadeTo with a Hashtable of x, y,
 // scale or alpha, time, delay, islocal, easetype and name, plus Pause, Resume and StopByName.
 // A tween is a component on its target that goes from where the value is to the target over
-// `time` after `delay`, on scaled time; the ease name is kept, the motion is linear.
+// `time` after `delay`, on scaled time; the ease is not read, the motion is linear.
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
@@ -16,7 +16,6 @@ public class iTween : MonoBehaviour
     float duration, delay, elapsed;
     bool isLocal, begun, paused;
     public string tweenName;
-    public string easeType;
 
     public static Hashtable Hash(params object[] args)
     {
@@ -42,7 +41,6 @@ public class iTween : MonoBehaviour
         tween.delay = Number(args, "delay", 0f);
         tween.isLocal = args.ContainsKey("islocal") && (bool)args["islocal"];
         tween.tweenName = args.ContainsKey("name") ? (string)args["name"] : null;
-        tween.easeType = args.ContainsKey("easetype") ? args["easetype"].ToString() : "linear";
         Vector3 now = kind == Kind.Scale ? target.transform.localScale : tween.isLocal ? target.transform.localPosition : target.transform.position;
         if (args.ContainsKey("scale") && args["scale"] is Vector3 s) now = s;
         tween.to = new Vector3(Number(args, "x", now.x), Number(args, "y", now.y), Number(args, "z", now.z));

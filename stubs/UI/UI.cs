@@ -7,13 +7,7 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        /// <summary>The alpha that the last CrossFadeAlpha asked for.</summary>
-        public float crossFadeAlpha = 1f;
-
-        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
-        {
-            crossFadeAlpha = alpha;
-        }
+        public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { }
     }
 
     public class Text : Graphic

@@ -61,8 +61,6 @@ namespace UnityEngine
         bool isActive = true;
         public string tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -206,9 +204,6 @@ namespace UnityEngine
         public string tag { get { return owner.tag; } set { owner.tag = value; } }
 
         public T GetComponent<T>() { return owner.GetComponent<T>(); }
-        public Component GetComponent(string type) { return owner.GetComponent(type); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive = false) { return owner.GetComponentsInChildren<T>(includeInactive); }
-        public void SendMessage(string methodName, object value = null) { owner.SendMessage(methodName, value); }
     }
 
     public class Behaviour : Component
@@ -289,11 +284,7 @@ namespace UnityEngine
             set { localAngle = parentTransform == null ? value.z : value.z - parentTransform.eulerAngles.z; }
         }
 
-        public Transform parent
-        {
-            get { return parentTransform; }
-            set { SetParent(value); }
-        }
+        public Transform parent { get { return parentTransform; } }
 
         /// <summary>Keeps the world position unless worldPositionStays is false.</summary>
         public void SetParent(Transform newParent, bool worldPositionStays = true)

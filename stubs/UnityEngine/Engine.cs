@@ -51,11 +51,8 @@ namespace UnityEngine
                     if (c && c.awoken && IsLive(c)) CallMethod(c, "OnEnable", null);
             }
             frame++;
-            Time.frameCount = frame;
             float real = 1f / (Application.targetFrameRate > 0 ? Application.targetFrameRate : 60);
-            Time.unscaledDeltaTime = real;
             Time.deltaTime = real * Time.timeScale;
-            Time.realtimeSinceStartup += real;
 
             Component[] snapshot = components.ToArray();
             foreach (Component c in snapshot)
@@ -67,7 +64,6 @@ namespace UnityEngine
                 while (fixedClock + Time.fixedDeltaTime <= target + 1e-9)
                 {
                     fixedClock += Time.fixedDeltaTime;
-                    Time.time = (float)fixedClock;
                     Time.deltaTime = Time.fixedDeltaTime;
                     foreach (Component c in components.ToArray())
                         if (c is MonoBehaviour && c.started && IsLive(c)) CallMethod(c, "FixedUpdate", null);
@@ -75,7 +71,6 @@ namespace UnityEngine
                 }
                 Time.deltaTime = real * Time.timeScale;
                 clock = target;
-                Time.time = (float)clock;
                 RunTimers();
             }
 
@@ -108,11 +103,6 @@ namespace UnityEngine
         {
             Screen.width = width;
             Screen.height = height;
-        }
-
-        public static void SetInternetReachable(bool reachable)
-        {
-            Application.internetReachability = reachable ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable;
         }
 
         /// <summary>Reads PlayerPrefs from the file, and lets PlayerPrefs.Save write there.</summary>

@@ -18,7 +18,6 @@ namespace UnityEngine
 
     public class AudioClip : Object
     {
-        public AudioClip() { }
         public AudioClip(string name) { this.name = name; }
     }
 
@@ -28,7 +27,6 @@ namespace UnityEngine
         public float volume = 1f;
         public bool loop;
         public bool mute;
-        public bool isPlaying { get; private set; }
         /// <summary>Every clip it was asked to play, in order.</summary>
         public readonly List<AudioClip> played = new List<AudioClip>();
 
@@ -36,13 +34,9 @@ namespace UnityEngine
         {
             if (clip == null) return;
             played.Add(clip);
-            isPlaying = true;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
+        public void Stop() { }
 
         public void PlayOneShot(AudioClip oneShot, float volumeScale = 1f)
         {

@@ -1,5 +1,6 @@
 // Stand-ins for the engine namespaces that the game's scripts name in `using` but whose types they
-// do not call: one empty type each, so that the namespaces exist.
+// do not call: one empty type each, so that the namespaces exist. UnityEvent and UnityAction, at
+// the bottom, are called: the in-app buttons hold their answers in them.
 namespace UnityEngine.SceneManagement { public static class SceneManager { } }
 namespace UnityEngine.EventSystems { public class EventSystem { } }
 namespace UnityEngine.SocialPlatforms { public class Social { } }
@@ -18,7 +19,6 @@ namespace UnityEngine.Events
     {
         readonly System.Collections.Generic.List<UnityAction> listeners = new System.Collections.Generic.List<UnityAction>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
-        public void RemoveAllListeners() { listeners.Clear(); }
         public void Invoke() { foreach (UnityAction call in listeners.ToArray()) call(); }
     }
 }

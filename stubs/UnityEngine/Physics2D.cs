@@ -66,8 +66,7 @@ namespace UnityEngine
     public class Collision2D
     {
         public GameObject gameObject { get; private set; }
-        public Collider2D collider { get; private set; }
-        public Collision2D(Collider2D other) { collider = other; gameObject = other.gameObject; }
+        public Collision2D(Collider2D other) { gameObject = other.gameObject; }
     }
 
     public static class Physics2D

@@ -10,19 +10,14 @@ namespace UnityEngine
     public static class Time
     {
         public static float timeScale = 1f;
-        public static float time { get; internal set; }
         public static float deltaTime { get; internal set; }
-        public static float unscaledDeltaTime { get; internal set; }
         public static float fixedDeltaTime = 0.02f;
-        public static float realtimeSinceStartup { get; internal set; }
-        public static int frameCount { get; internal set; }
 
         internal static void Reset()
         {
             timeScale = 1f;
-            time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0;
+            deltaTime = 0;
             fixedDeltaTime = 0.02f;
-            frameCount = 0;
         }
     }
 

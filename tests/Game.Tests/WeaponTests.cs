@@ -35,13 +35,14 @@ public class WeaponTests : SceneTest
 		Assert.True(InPlay("bulletHitShotgun1") && InPlay("bulletHitShotgun2") && InPlay("bulletHitShotgun3"));
 		Assert.True(InPlay("shotgunShell"));
 
-		(int gun, string shot)[] kinds = { (6, "rocket"), (7, "iceBullet"), (2, "grenade") };
-		foreach ((int gun, string shot) in kinds)
+		(int gun, System.Type shot, string icon)[] kinds = { (6, typeof(rocket), "bazookaRocket"), (7, typeof(iceBomb), "iceBomb"), (2, typeof(Grenade), "grenade") };
+		foreach ((int gun, System.Type shot, string icon) in kinds)
 		{
 			scene.duterte.equipWeapon(gun);
-			Assert.False(InPlay(shot));
+			Assert.True(InPlay(icon));
+			Assert.Null(Object.FindObjectOfType(shot));
 			Tap();
-			Assert.True(InPlay(shot));
+			Assert.NotNull(Object.FindObjectOfType(shot));
 			Assert.Equal(scene.shop.guns[gun].magazine - 1, scene.gameVars.magazine);
 			RunFor(2);
 		}
