@@ -123,6 +123,8 @@ public class Enemy : MonoBehaviour {
 
 			gotoAnimationIdleAdict();
 
+		} else {
+			gotoAnimationWalk ();
 		}
 
 		// Overwrites origSpeed with the current speed after a short delay, after OnEnable's reset
@@ -643,6 +645,12 @@ public class Enemy : MonoBehaviour {
 				//GOT SLICED OR CUT!
 				if (gameObject.activeSelf) {
 					GameVars.instance.enemyCount--;
+					if (isAdictEnemy) {
+						GameVars.instance.adictOnGame--;
+					}
+					if (isKiller) {
+						GameVars.instance.killerIsAlive = false;
+					}
 
 					GameVars.instance.kills++;
 

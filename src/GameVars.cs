@@ -528,9 +528,10 @@ public class GameVars : MonoBehaviour
         {
             return;
         }
-        // The upper bound is drawn again on every pass of the loop, so the number of spawns is not
-        // a single draw from 1..x. Each spawn gets its own random delay between 0 and 1.55 s.
-        for (int i7 = 1; i7 <= lorravelTools.randomInt(1, x); i7++)
+        // The number of spawns is one draw from 1..x. Each spawn gets its own random delay between
+        // 0 and 1.55 s.
+        int spawns = lorravelTools.randomInt(1, x);
+        for (int i7 = 1; i7 <= spawns; i7++)
         {
             Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0, ENEMY_ARRAY.Count - 1)], lorravelTools.randomDecimal(0, 1.55f));
         }
@@ -1337,16 +1338,15 @@ public class GameVars : MonoBehaviour
         string caption = "DuterteTheGame";
 
 
-        // Only the text fields are URL-escaped; the link and picture values are inserted as they
-        // are.
+        // The link and the text fields are URL-escaped; the picture value is inserted as it is.
         Application.OpenURL("http://facebook.com/dialog/feed?app_id=" + AppID +
-                            "&link=" + AppURL +
+                            "&link=" + WWW.EscapeURL(AppURL) +
                             "&picture=" + ImageFB +
                             "&name=" + WWW.EscapeURL(AppName) +
                             "&caption=" + WWW.EscapeURL(Description) +
                             "&description=" + WWW.EscapeURL(highscoreMonito) +
                             "&message=" + WWW.EscapeURL(caption) +
-                            "&redirect_uri=" + AppURL + "&display=touch");
+                            "&redirect_uri=" + WWW.EscapeURL(AppURL) + "&display=touch");
     }
 
     //Twitter share

@@ -271,7 +271,7 @@ public class Manager : MonoBehaviour
 				// earlier ones, so the weapon-type rules at the bottom take priority.
 				float a;
 
-				if(GameVars.instance.magazine>=100) // pag mga tirsok naka upgrade, dagdagan ang magazine
+				if(ShopManager.instance.guns[GameVars.instance.weaponKind].magazine>=100) // pag mga tirsok naka upgrade, dagdagan ang magazine
 				{
 					// Example: a gun with a 40-round magazine at a 0.25 rate gives a wait of 10 s.
 					a = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.33f;
@@ -280,7 +280,7 @@ public class Manager : MonoBehaviour
 				{
 					a = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.25f;
 				}
-				if(GameVars.instance.magazine >= 120)
+				if(ShopManager.instance.guns[GameVars.instance.weaponKind].magazine >= 120)
 				{
 					a = 70f;
 				}

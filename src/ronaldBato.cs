@@ -155,12 +155,12 @@ public class ronaldBato : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Does nothing unless Bato is firing. It stops the rope tween and the pending timers, and
-	/// hides every part.
+	/// Does nothing unless Bato is dropping in or firing. It stops the rope tween and the pending
+	/// timers, and hides every part.
 	/// </summary>
 	public void resetBato()
 	{
-		if(batoIsAttacking == false)
+		if(batoIsAttacking == false && GameVars.instance.HELP_CALL_IS_ATTACKING == false)
 		{
 			return;
 		}
@@ -169,6 +169,8 @@ public class ronaldBato : MonoBehaviour {
 		iTween.StopByName("bato");
 		CancelInvoke("barilBato");
 		CancelInvoke("stopBato");
+		CancelInvoke("unDone");
+		CancelInvoke("addSec");
 		lorravelTools.setGameObjectY(lubed, 15f, true);
 		bodySprite.gameObject.SetActive(false);
 		armSprite.gameObject.SetActive(false);

@@ -74,6 +74,12 @@ public class HelperTests : SceneTest
 		Assert.False(ronaldBato.instance.batoIsAttacking);
 		Assert.False(scene.gameVars.HELP_CALL_IS_ATTACKING);
 		Assert.True(InPlay("grenade2"));
+
+		ronaldBato.instance.attackNow();
+		RunFor(1);
+		ronaldBato.instance.resetBato();
+		RunFor(2);
+		Assert.False(ronaldBato.instance.batoIsAttacking || ronaldBato.instance.bodySprite.gameObject.activeSelf);
 	}
 
 	[Fact]
@@ -129,10 +135,16 @@ public class HelperTests : SceneTest
 		Assert.True(scene.manager.dragonBallStats.uiMeter.activeSelf);
 
 		Enemy thief = Spawn("enemyThief", -3.5f);
-		int kills = scene.gameVars.kills;
+		Enemy adict = Spawn("enemyAdict", -3.5f);
+		scene.gameVars.generateEnemyKillerOneAtATime();
+		Enemy killer = Enemies("enemyKiller")[0];
+		lorravelTools.setGameObjectX(killer.gameObject, -3.5f);
+		int kills = scene.gameVars.kills, adicts = scene.gameVars.adictOnGame;
 		Tap();
-		Assert.False(thief.gameObject.activeSelf);
-		Assert.Equal(kills + 1, scene.gameVars.kills);
+		Assert.False(thief.gameObject.activeSelf || adict.gameObject.activeSelf || killer.gameObject.activeSelf);
+		Assert.Equal(kills + 3, scene.gameVars.kills);
+		Assert.Equal(adicts - 1, scene.gameVars.adictOnGame);
+		Assert.False(scene.gameVars.killerIsAlive);
 		Assert.Equal(string.Empty, scene.manager.ammoCountTxt.text);
 
 		(Object.FindObjectOfType(typeof(MiriamFireball)) as MiriamFireball).summon();
