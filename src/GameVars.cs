@@ -391,8 +391,8 @@ public class GameVars : MonoBehaviour
         //give another gun after big boss is out
         if (GameVars.instance.isUsingMainHandgun && !IS_SUPER_SAYAN)
         {
-            GameObject[] badgeArray = GameObject.FindGameObjectsWithTag("bonusWeapon");
-            if (badgeArray.Length <= 0)
+            GameObject[] bonusWeapons = GameObject.FindGameObjectsWithTag("bonusWeapon");
+            if (bonusWeapons.Length <= 0)
             {
                 genAnotherBonusWeapon();
             }
@@ -465,13 +465,13 @@ public class GameVars : MonoBehaviour
             return;
         }
         int x = 1;
-        GameObject[] badgeArray = GameObject.FindGameObjectsWithTag("enemy");
+        GameObject[] enemies = GameObject.FindGameObjectsWithTag("enemy");
 
         //wala lolok kapag naguumpisa helpcall
         //BABALIK KAPAG NASIRA NA
         if (katataposLngNgHelpCall)
         {
-            if (badgeArray.Length >= 3)
+            if (enemies.Length >= 3)
             {
                 return;
             }
@@ -480,9 +480,9 @@ public class GameVars : MonoBehaviour
 
         // Early caps on living enemies: at most 1 before 8 m and 4 before 60 m. This check runs
         // before the wave size is chosen.
-        if (meters < 8 && badgeArray.Length >= 1)
+        if (meters < 8 && enemies.Length >= 1)
             return;
-        if (meters < 60 && badgeArray.Length >= 4)
+        if (meters < 60 && enemies.Length >= 4)
             return;
 
 
@@ -524,14 +524,14 @@ public class GameVars : MonoBehaviour
         {
             x = 25;
         }
-        if (meters < 7 && badgeArray.Length >= 2 && Manager.instance.taposNaAngTutorial == 0)
+        if (meters < 7 && enemies.Length >= 2 && Manager.instance.taposNaAngTutorial == 0)
         {
             return;
         }
         // The number of spawns is one draw from 1..x. Each spawn gets its own random delay between
         // 0 and 1.55 s.
         int spawns = lorravelTools.randomInt(1, x);
-        for (int i7 = 1; i7 <= spawns; i7++)
+        for (int i = 1; i <= spawns; i++)
         {
             Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0, ENEMY_ARRAY.Count - 1)], lorravelTools.randomDecimal(0, 1.55f));
         }
@@ -545,7 +545,7 @@ public class GameVars : MonoBehaviour
                 // A huge wave adds 7 direct spawns on top of the list picks. Motorcycle odds are
                 // about 1 in 6 up to 77 m and 1 in 3 after that, checked only after a 1-in-5 roll.
                 // The remaining branches each make a fresh roll.
-                for (int i8 = 1; i8 <= 7; i8++)
+                for (int i = 1; i <= 7; i++)
                 {
                     Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0, ENEMY_ARRAY.Count - 1)], lorravelTools.randomDecimal(0, 1.55f));
                     if (lorravelTools.randomInt(1, 5) == 1)
@@ -595,7 +595,7 @@ public class GameVars : MonoBehaviour
             if (needsFewEnemy)
             {
                 // A few-enemy wave adds 2 to 3 list picks with no delay.
-                for (int i8 = 1; i8 <= lorravelTools.randomInt(2, 3); i8++)
+                for (int i = 1; i <= lorravelTools.randomInt(2, 3); i++)
                 {
                     Invoke(ENEMY_ARRAY[lorravelTools.randomInt(0, ENEMY_ARRAY.Count - 1)], 0f);
                 }
@@ -644,14 +644,14 @@ public class GameVars : MonoBehaviour
             generateEnemyThief();
             return;
         }
-        if (meters <= 150 && adictOnGame >= (4))
+        if (meters <= 150 && adictOnGame >= 4)
         {
-            int random4 = 4;
+            int killerOdds = 4;
             if (overAllBigBossBest <= 2)
             {
-                random4 = 7;
+                killerOdds = 7;
             }
-            if (lorravelTools.randomInt(1, random4) == 1)
+            if (lorravelTools.randomInt(1, killerOdds) == 1)
             {
                 generateEnemyKiller();
             }
@@ -660,12 +660,12 @@ public class GameVars : MonoBehaviour
         }
         if (meters <= 200 && adictOnGame >= 5)
         {
-            int random4 = 3;
+            int killerOdds = 3;
             if (overAllBigBossBest <= 2)
             {
-                random4 = 6;
+                killerOdds = 6;
             }
-            if (lorravelTools.randomInt(1, random4) == 1)
+            if (lorravelTools.randomInt(1, killerOdds) == 1)
             {
                 generateEnemyKiller();
             }
@@ -934,8 +934,8 @@ public class GameVars : MonoBehaviour
 
         loadAllStats();
         txtStats[0].text = "" + overAllKills;
-        txtStats[1].text = "" + overAllBadges; ;
-        txtStats[2].text = "" + overAllNasuntok; ;
+        txtStats[1].text = "" + overAllBadges;
+        txtStats[2].text = "" + overAllNasuntok;
         txtStats[3].text = "" + overAllNahaloblaks;
         txtStats[4].text = "" + overAllNasaksak;
 
@@ -1036,7 +1036,7 @@ public class GameVars : MonoBehaviour
         // it.
         if (Manager.instance.GAME_HAS_ADS)
         {
-            if ((gameOverCount) % 4 == 0)
+            if (gameOverCount % 4 == 0)
                 UnityAds.instance.showUnityAds();
 
             if ((gameOverCount + 2) % 2 == 0)
@@ -1054,11 +1054,11 @@ public class GameVars : MonoBehaviour
 
         GameVars.instance.duterte.StopSuperSayanChargeForCleaning();
         // Dragon balls left on screen go back to the pool so none carry into the next run.
-        GameObject[] badgeArray = GameObject.FindGameObjectsWithTag("dragonbull");
+        GameObject[] dragonBalls = GameObject.FindGameObjectsWithTag("dragonbull");
 
-        for (int i = 0; i <= badgeArray.Length - 1; i++)
+        for (int i = 0; i <= dragonBalls.Length - 1; i++)
         {
-            badgeArray[i].GetComponent<dragonball>().poolIt();
+            dragonBalls[i].GetComponent<dragonball>().poolIt();
         }
 
         // The showcase counts as done from the second game over on the first try, and that is
@@ -1176,28 +1176,28 @@ public class GameVars : MonoBehaviour
 
 
         lorravelTools.disableEnableColliders2D(false, background);
-        GameObject[] badgeArray = GameObject.FindGameObjectsWithTag("enemy");
-        for (int i = 0; i <= badgeArray.Length - 1; i++)
+        GameObject[] pooled = GameObject.FindGameObjectsWithTag("enemy");
+        for (int i = 0; i <= pooled.Length - 1; i++)
         {
-            badgeArray[i].GetComponent<Enemy>().poolMe();
+            pooled[i].GetComponent<Enemy>().poolMe();
         }
 
-        badgeArray = GameObject.FindGameObjectsWithTag("fireWave");
-        for (int i = 0; i <= badgeArray.Length - 1; i++)
+        pooled = GameObject.FindGameObjectsWithTag("fireWave");
+        for (int i = 0; i <= pooled.Length - 1; i++)
         {
-            badgeArray[i].GetComponent<fire>().pool();
+            pooled[i].GetComponent<fire>().pool();
         }
 
-        badgeArray = GameObject.FindGameObjectsWithTag("star");
-        for (int i = 0; i <= badgeArray.Length - 1; i++)
+        pooled = GameObject.FindGameObjectsWithTag("star");
+        for (int i = 0; i <= pooled.Length - 1; i++)
         {
-            badgeArray[i].GetComponent<star>().poolIt();
+            pooled[i].GetComponent<star>().poolIt();
         }
 
-        badgeArray = GameObject.FindGameObjectsWithTag("halfBodyEnemy");
-        for (int i = 0; i <= badgeArray.Length - 1; i++)
+        pooled = GameObject.FindGameObjectsWithTag("halfBodyEnemy");
+        for (int i = 0; i <= pooled.Length - 1; i++)
         {
-            ObjectPool.instance.PoolObject(badgeArray[i].gameObject);
+            ObjectPool.instance.PoolObject(pooled[i].gameObject);
         }
         GameObject bonusBatoContainer = GameObject.FindGameObjectWithTag("bonusBato");
         if (bonusBatoContainer)
@@ -1352,7 +1352,7 @@ public class GameVars : MonoBehaviour
     //Twitter share
     public void TwitterPost()
     {
-        string message = "LOL #DuterteGame! \n My highscore is " + Mathf.Round((int)(score)) + "!  you can download it here " + freeAppLink; //copy and paste your twitter post here.
+        string message = "LOL #DuterteGame! \n My highscore is " + Mathf.Round(score) + "!  you can download it here " + freeAppLink; //copy and paste your twitter post here.
         Application.OpenURL("https://twitter.com/intent/tweet?text=" + WWW.EscapeURL(message));
 
     }
@@ -1679,7 +1679,7 @@ public class GameVars : MonoBehaviour
 
     }
     /// <summary>
-    /// Schedules seven dragon-ball spawns, only if gun 27 is owned. With value1 = 30, for example,
+    /// Schedules seven dragon-ball spawns, only if gun 27 is owned. With baseDelay = 30, for example,
     /// the first three land at about 42–44, 45–47 and 48–85 s.
     /// </summary>
     public void generate3DragonBall(bool isSecond)
@@ -1687,21 +1687,21 @@ public class GameVars : MonoBehaviour
         if (ShopManager.instance.guns[27].isUnlocked == false)
             return;
 
-        int value1 = 0;
+        int baseDelay = 0;
 
         if (isSecond)
         {
             if (SUPER_SAYANG3_IS_UNLOCK)
-                value1 = lorravelTools.randomInt(185, 197);
+                baseDelay = lorravelTools.randomInt(185, 197);
             else
-                value1 = lorravelTools.randomInt(185, 195);
+                baseDelay = lorravelTools.randomInt(185, 195);
         }
         else
         {
             if (SUPER_SAYANG3_IS_UNLOCK)
-                value1 = lorravelTools.randomInt(25, 43);
+                baseDelay = lorravelTools.randomInt(25, 43);
             else
-                value1 = lorravelTools.randomInt(20, 45);
+                baseDelay = lorravelTools.randomInt(20, 45);
         }
 
         int rnd = 0;
@@ -1714,13 +1714,13 @@ public class GameVars : MonoBehaviour
                     rnd = 10;
             }
 
-        int val1 = lorravelTools.randomInt(12, 14) + value1;
-        int val2 = lorravelTools.randomInt(15, 17) + value1;
-        int val3 = lorravelTools.randomInt(18, 55) + value1;
-        int val4 = lorravelTools.randomInt(70, 77) + value1;
-        int val5 = lorravelTools.randomInt(86, 93) + value1;
-        int val6 = lorravelTools.randomInt(97, 105) + value1;
-        int val7 = lorravelTools.randomInt(115, 150 + rnd) + value1;
+        int delay1 = lorravelTools.randomInt(12, 14) + baseDelay;
+        int delay2 = lorravelTools.randomInt(15, 17) + baseDelay;
+        int delay3 = lorravelTools.randomInt(18, 55) + baseDelay;
+        int delay4 = lorravelTools.randomInt(70, 77) + baseDelay;
+        int delay5 = lorravelTools.randomInt(86, 93) + baseDelay;
+        int delay6 = lorravelTools.randomInt(97, 105) + baseDelay;
+        int delay7 = lorravelTools.randomInt(115, 150 + rnd) + baseDelay;
 
         // Fast path: when the game has just started or a related purchase was just made, all seven
         // spawn within the first 10 s.
@@ -1729,22 +1729,22 @@ public class GameVars : MonoBehaviour
             (ShopManager.instance.lastBuy == 27 && meters <= 10 && ShopManager.instance.nakalitawNaNg3BesesAngLastBuy == 0) ||
            (ShopManager.instance.lastBuy == 28 && meters <= 10 && ShopManager.instance.nakalitawNaNg3BesesAngLastBuy == 0) || kakabiliLngNgSayan3 && meters <= 10)
         {
-            val1 = 1;
-            val2 = 3;
-            val3 = 5;
-            val4 = 6;
-            val5 = 8;
-            val6 = 9;
-            val7 = 10;
+            delay1 = 1;
+            delay2 = 3;
+            delay3 = 5;
+            delay4 = 6;
+            delay5 = 8;
+            delay6 = 9;
+            delay7 = 10;
         }
 
-        Invoke("generateDragonBull", val1);
-        Invoke("generateDragonBull", val2);
-        Invoke("generateDragonBull", val3);
-        Invoke("generateDragonBull", val4);
-        Invoke("generateDragonBull", val5);
-        Invoke("generateDragonBull", val6);
-        Invoke("generateDragonBull", val7);
+        Invoke("generateDragonBull", delay1);
+        Invoke("generateDragonBull", delay2);
+        Invoke("generateDragonBull", delay3);
+        Invoke("generateDragonBull", delay4);
+        Invoke("generateDragonBull", delay5);
+        Invoke("generateDragonBull", delay6);
+        Invoke("generateDragonBull", delay7);
     }
     public void generateDragonBull()
     {
@@ -1792,8 +1792,8 @@ public class GameVars : MonoBehaviour
 
     void clearBulletMenu()
     {
-        GameObject[] badgeArray = GameObject.FindGameObjectsWithTag("menuBullet");
-        foreach (GameObject go in badgeArray)
+        GameObject[] menuBullets = GameObject.FindGameObjectsWithTag("menuBullet");
+        foreach (GameObject go in menuBullets)
         {
             if (go)
             {
