@@ -178,7 +178,7 @@ public class GameVars : MonoBehaviour
         Application.targetFrameRate = 55;
         Invoke("checkIfFirstTry", .25f);
         Invoke("disableLoadingScreen", 3.3f);
-        Invoke("checkIfUnityEditor", 0.1f);
+        Invoke("enableBossAtFirst", 0.1f);
         //must disable boss at first, para di agad kusa nung boss
         Invoke("disableBossAtFirst", 2f);
       
@@ -188,7 +188,7 @@ public class GameVars : MonoBehaviour
     {
         Manager.instance.bigBoss.SetActive(false);
     }
-    public void checkIfUnityEditor()
+    public void enableBossAtFirst()
     {
         Manager.instance.bigBoss.SetActive(true);
     }
