@@ -802,14 +802,14 @@ public class Enemy : MonoBehaviour {
 		}
 		bigBossHit++;
 
-		int val;
+		int hitsPerStar;
 		if (GameVars.instance.meters <= 250) {
-			val = 17;
+			hitsPerStar = 17;
 		} else {
-			val = 10;
+			hitsPerStar = 10;
 		}
 	
-		if (bigBossHit % val == 0) {
+		if (bigBossHit % hitsPerStar == 0) {
 			ObjectPool.instance.GetObjectForType("bossStar", true, 
 				new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y));
 
@@ -1307,9 +1307,7 @@ public class Enemy : MonoBehaviour {
 	public void updateBigBossHealth() {
 		// This is a 0 to 1 fill fraction, e.g. 137.5 of 275 gives 0.5. origLife must be nonzero,
 		// and at 0 the fill is empty.
-		float val = life / origLife;
-
-		Manager.instance.bigBossSettings.healthBarFill.fillAmount = val;
+		Manager.instance.bigBossSettings.healthBarFill.fillAmount = life / origLife;
 
 	}
 

@@ -233,17 +233,17 @@ public class Manager : MonoBehaviour
 		{
 			return;
 		}
-		string INF = "";
+		string ammo;
 		if(GameVars.instance.isInfiniteMagazine)
 		{
-			INF = "∞";
+			ammo = "∞";
 		}
 		else
 		{
-			INF = GameVars.instance.magazine.ToString();
+			ammo = GameVars.instance.magazine.ToString();
 		}
 
-        ammoCountTxt.text = INF;
+        ammoCountTxt.text = ammo;
         if (GameVars.instance.IS_SUPER_SAYAN)
         {
             ammoCountTxt.text = string.Empty;
@@ -267,64 +267,64 @@ public class Manager : MonoBehaviour
 			}
 			else
 			{
-				// a is the wait in seconds before the next bonus weapon. Later checks override
+				// wait is the time in seconds before the next bonus weapon. Later checks override
 				// earlier ones, so the weapon-type rules at the bottom take priority.
-				float a;
+				float wait;
 
 				if(ShopManager.instance.guns[GameVars.instance.weaponKind].magazine>=100) // pag mga tirsok naka upgrade, dagdagan ang magazine
 				{
 					// Example: a gun with a 40-round magazine at a 0.25 rate gives a wait of 10 s.
-					a = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.33f;
+					wait = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.33f;
 				}
 				else
 				{
-					a = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.25f;
+					wait = ShopManager.instance.guns[GameVars.instance.weaponKind].magazine * 0.25f;
 				}
 				if(ShopManager.instance.guns[GameVars.instance.weaponKind].magazine >= 120)
 				{
-					a = 70f;
+					wait = 70f;
 				}
 				if(GameVars.instance.isAutomaticRifle || GameVars.instance.isOneShoot)
 				{
-					if(a < 10f)
+					if(wait < 10f)
 					{
-						a = 10f;
+						wait = 10f;
 					}
 				}
-				if(GameVars.instance.meters >= 45 && a < 10f)
+				if(GameVars.instance.meters >= 45 && wait < 10f)
 				{
-					a = 10f;
+					wait = 10f;
 				}
-				if(GameVars.instance.meters >= 250 && a < 12f)
+				if(GameVars.instance.meters >= 250 && wait < 12f)
 				{
-					a = 12f;
+					wait = 12f;
 				}
 				if(GameVars.instance.isIceGun)
 				{
-					a = 23f;
+					wait = 23f;
 				}
 				// A handgun that is not the main handgun gives a wait of 0, so the Invoke below
 				// gets a delay of -1.
 				if(GameVars.instance.isUsingMainHandgun == false && GameVars.instance.isHandgun == true)
 				{
-					a = 0;
+					wait = 0;
 				}
 				if(GameVars.instance.isWeaponBomb)
 				{
-					a = 10;
+					wait = 10;
 				}
 				if(GameVars.instance.isBazooka)
 				{
-					a = 45f;
+					wait = 45f;
 				}
 				if(GameVars.instance.isSniper)
 				{
-					a = 45;
+					wait = 45;
 				}	
 
 				CancelInvoke("genAnotherBonusWeapon");
 				// One second is taken off the wait, so a 45 s wait fires after 44 s.
-				Invoke("genAnotherBonusWeapon", a-1);
+				Invoke("genAnotherBonusWeapon", wait-1);
 			}
 			// The player is always switched to the handgun while the magazine is empty.
 			GameVars.instance.duterte.equipedHandGun();

@@ -40,7 +40,7 @@ public class helpCallScreen : MonoBehaviour {
 		// resumes the count.
 		selectedInt = 0;
 
-		if(PlayerPrefs.GetInt((GameVars.instance.saveFileName + "cayatanoUnlocked")) == 1){
+		if(PlayerPrefs.GetInt(GameVars.instance.saveFileName + "cayatanoUnlocked") == 1){
 			Manager.instance.cayatanoLockScreen.SetActive(false);
 		}else{
 			Manager.instance.cayatanoLockScreen.SetActive(true);

@@ -45,7 +45,6 @@ public class rocket : MonoBehaviour {
 	{
 		if(collision.gameObject.tag == "enemy")
 		{
-			Enemy enemyScript = collision.gameObject.GetComponent("Enemy") as Enemy;
 			SoundSystem.instance.playAudioClip(SoundSystem.instance.explotion);
 			ObjectPool.instance.GetObjectForType("explotion", true, new Vector2(myTransform.position.x + 1.5f, myTransform.position.y));
 			ObjectPool.instance.PoolObject(gameObject);
